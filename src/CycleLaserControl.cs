@@ -16,7 +16,7 @@ public class CycleLaserControl : MonoBehaviour {
     public AudioClip impact;
     private AudioSource audio;
     /// <summary>
-    /// Static, so setting it true destroys every cycle laser on its next physics step.
+    /// Static, so setting it true destroys every cycle laser on its next frame.
     /// </summary>
     public static bool isCycleLaserEnd = false;
     // Use this for initialization
@@ -28,16 +28,16 @@ public class CycleLaserControl : MonoBehaviour {
             audio.Play();
         }
         // Each new laser clears the flag, which also cancels any end still pending for lasers that
-        // have not yet run FixedUpdate.
+        // have not yet run Update.
         isCycleLaserEnd = false;
         eulerAngles = gameObject.transform.rotation.eulerAngles;
         LaserAngle = eulerAngles.z;
 	}
 
     /// <summary>
-    /// Sound and the end check run per physics step, not per rendered frame.
+    /// Sound and the end check run every frame, so the sound also pauses while game time stands still.
     /// </summary>
-    void FixedUpdate()
+    void Update()
     {
         if (GamePause.isGamePause == true && audio.isPlaying == true)
         {
