@@ -6,6 +6,7 @@ using System.IO;
 using System.Linq;
 using System.Reflection;
 using UnityEngine;
+using UnityEngine.Advertisements;
 using UnityEngine.UI;
 
 public static class Commands
@@ -56,6 +57,10 @@ public static class Commands
                 break;
             case "show/1":
                 Show(output);
+                break;
+            case "show/2":
+                foreach (GameObject shown in Live().Where(o => o.name.StartsWith(words[1], StringComparison.Ordinal)))
+                    ShowPlace(shown, output);
                 break;
             default:
                 output.WriteLine("unknown command: " + line);
@@ -115,10 +120,33 @@ public static class Commands
         foreach (Text text in Live().Select(o => o.GetComponent<Text>()).Where(t => t != null))
             output.WriteLine(text.gameObject.name + ": " + text.text);
         output.WriteLine("objects: " + string.Join(", ", Live().GroupBy(o => o.name).Select(g => g.Key + " " + g.Count())));
+        Image[] images = Live().SelectMany(o => o.GetComponents<Image>()).ToArray();
+        if (images.Length > 0)
+            output.WriteLine("images: " + string.Join(", ", images.Select(i => i.gameObject.name + " " + (i.overrideSprite == null ? "none" : i.overrideSprite.name))));
+        string[] playing = Live().Where(o => o.GetComponents<AudioSource>().Any(a => a.isPlaying)).Select(o => o.name).ToArray();
+        output.WriteLine("playing: " + (playing.Length == 0 ? "none" : string.Join(", ", playing)));
+        output.WriteLine("banner: " + (Advertisement.Banner.isShowing ? "shown" : "hidden"));
+        Camera camera = Camera.main;
+        if (camera != null)
+            output.WriteLine("camera: size " + Shown(camera.orthographicSize, 2) + ", viewport (" + Shown(camera.rect.x, 4) + ", " + Shown(camera.rect.y, 4) + ")");
         GameObject background = Live().FirstOrDefault(o => o.name == "Background");
         if (background == null) return;
         Color32 colour = background.GetComponent<SpriteRenderer>().color;
         output.WriteLine("background: (" + colour.r + ", " + colour.g + ", " + colour.b + ")");
+    }
+
+    /// <summary>Where a 2D screen shows the object: its x, its y and its turn about z in degrees.</summary>
+    static void ShowPlace(GameObject shown, TextWriter output)
+    {
+        Vector3 position = shown.transform.position;
+        float turn = (float)Math.Round(shown.transform.rotation.eulerAngles.z, 2) % 360;
+        output.WriteLine(shown.name + ": x " + Shown(position.x, 2) + ", y " + Shown(position.y, 2) + ", turn " + Shown(turn, 2));
+    }
+
+    /// <summary>Rounded to that many decimals, with no minus sign on a zero.</summary>
+    static string Shown(float value, int decimals)
+    {
+        return ((float)Math.Round(value, decimals) + 0f).ToString(CultureInfo.InvariantCulture);
     }
 
     static GameObject Named(string name, TextWriter output)

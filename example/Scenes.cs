@@ -1,6 +1,6 @@
 // The engine's part that Unity's scene files would hold: each scene that src/ loads, built in code
 // as the scene holds it, and registered with the Unity stand-in under its name. Art and sound are
-// blank placeholders.
+// blank placeholders; each sprite is named after the field that holds it.
 using System.Reflection;
 using UnityEngine;
 using UnityEngine.UI;
@@ -25,8 +25,8 @@ public static class Scenes
         soundButton.AddComponent<Image>();
         soundButton.AddComponent<Button>();
         SoundControl sound = soundButton.AddComponent<SoundControl>();
-        sound.SoundOn = new Sprite();
-        sound.SoundOff = new Sprite();
+        sound.SoundOn = new Sprite { name = "SoundOn" };
+        sound.SoundOff = new Sprite { name = "SoundOff" };
 
         ContainerControl tutorial = new GameObject("Tutorial").AddComponent<ContainerControl>();
         tutorial.tutorial1 = new GameObject("Tutorial1").AddComponent<Image>();
@@ -34,16 +34,16 @@ public static class Scenes
         tutorial.tutorial3 = new GameObject("Tutorial3").AddComponent<Image>();
         tutorial.tutorial4 = new GameObject("Tutorial4").AddComponent<Image>();
         tutorial.tutorial5 = new GameObject("Tutorial5").AddComponent<Image>();
-        tutorial.EnglishTutorial1 = new Sprite();
-        tutorial.EnglishTutorial2 = new Sprite();
-        tutorial.EnglishTutorial3 = new Sprite();
-        tutorial.EnglishTutorial4 = new Sprite();
-        tutorial.EnglishTutorial5 = new Sprite();
-        tutorial.SimpleChineseTutorial1 = new Sprite();
-        tutorial.SimpleChineseTutorial2 = new Sprite();
-        tutorial.SimpleChineseTutorial3 = new Sprite();
-        tutorial.SimpleChineseTutorial4 = new Sprite();
-        tutorial.SimpleChineseTutorial5 = new Sprite();
+        tutorial.EnglishTutorial1 = new Sprite { name = "EnglishTutorial1" };
+        tutorial.EnglishTutorial2 = new Sprite { name = "EnglishTutorial2" };
+        tutorial.EnglishTutorial3 = new Sprite { name = "EnglishTutorial3" };
+        tutorial.EnglishTutorial4 = new Sprite { name = "EnglishTutorial4" };
+        tutorial.EnglishTutorial5 = new Sprite { name = "EnglishTutorial5" };
+        tutorial.SimpleChineseTutorial1 = new Sprite { name = "SimpleChineseTutorial1" };
+        tutorial.SimpleChineseTutorial2 = new Sprite { name = "SimpleChineseTutorial2" };
+        tutorial.SimpleChineseTutorial3 = new Sprite { name = "SimpleChineseTutorial3" };
+        tutorial.SimpleChineseTutorial4 = new Sprite { name = "SimpleChineseTutorial4" };
+        tutorial.SimpleChineseTutorial5 = new Sprite { name = "SimpleChineseTutorial5" };
     }
 
     static void MainScene()

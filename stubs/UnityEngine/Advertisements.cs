@@ -1,6 +1,6 @@
 // Stand-in for the Unity engine's ad service (UnityEngine.Advertisements): no network and no video.
-// Initialize makes ads ready; Show calls the result callback with Finished at once; the banner only
-// records whether it shows.
+// Initialize makes ads ready; Show prints the placement and calls the result callback with Finished
+// at once; the banner only records whether it shows.
 using System;
 
 namespace UnityEngine.Advertisements
@@ -19,8 +19,10 @@ namespace UnityEngine.Advertisements
             return isInitialized;
         }
 
+        /// <summary>No video: prints the placement, as OpenURL prints its address.</summary>
         public static void Show(string placementId, ShowOptions showOptions = null)
         {
+            Console.WriteLine("ad " + placementId);
             if (showOptions != null && showOptions.resultCallback != null)
                 showOptions.resultCallback(ShowResult.Finished);
         }

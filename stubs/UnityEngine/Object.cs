@@ -8,6 +8,8 @@ namespace UnityEngine
 {
     public class Object
     {
+        public string name;
+
         /// <summary>A running copy of original, made by the runtime (see Runtime.Copy).</summary>
         public static GameObject Instantiate(GameObject original, Vector3 position, Quaternion rotation)
         {
@@ -49,7 +51,6 @@ namespace UnityEngine
     {
         internal readonly List<Component> components = new List<Component>();
         internal bool active = true, destroyed, prefab;
-        public string name;
         public string tag = "Untagged";
         public Transform transform { get; }
 
