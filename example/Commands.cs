@@ -59,6 +59,7 @@ public static class Commands
                 Show(output);
                 break;
             case "show/2":
+                if (Named(words[1], output) == null) return;
                 foreach (GameObject shown in Live().Where(o => o.name.StartsWith(words[1], StringComparison.Ordinal)))
                     ShowPlace(shown, output);
                 break;
