@@ -39,7 +39,7 @@ public class BigLaserControl : MonoBehaviour
         }
         if (GamePause.isGamePause == false && audio.isPlaying == false && MenuControl.isGameSoundOn == true)
         {
-            audio.Play();
+            audio.UnPause();
         }
         if (MenuControl.isGameSoundOn == false)
         {

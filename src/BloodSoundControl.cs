@@ -26,13 +26,12 @@ public class BloodSoundControl : MonoBehaviour
         {
             audio.Pause();
         }
-        // The clip starts again whenever it ends while the game is unpaused and sound is on, so it
-        // loops for the object's lifetime.
+        // A paused clip goes on when the game resumes; one that has ended stays ended.
         if (GamePause.isGamePause == false && audio.isPlaying == false && MenuControl.isGameSoundOn == true)
         {
-            audio.Play();
+            audio.UnPause();
         }
-        // Stop, not Pause, so turning sound back on restarts the clip from the beginning.
+        // Stop, not Pause, so turning sound back on does not bring the clip back.
         if (MenuControl.isGameSoundOn == false)
         {
             audio.Stop();

@@ -45,7 +45,7 @@ public class CycleLaserControl : MonoBehaviour {
         }
         if (GamePause.isGamePause == false && audio.isPlaying == false && MenuControl.isGameSoundOn == true)
         {
-            audio.Play();
+            audio.UnPause();
         }
         if (MenuControl.isGameSoundOn == false)
         {

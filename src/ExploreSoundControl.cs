@@ -31,7 +31,7 @@ public class ExploreSoundControl : MonoBehaviour
 
         if (!GamePause.isGamePause && !audio.isPlaying && MenuControl.isGameSoundOn)
         {
-            audio.Play();
+            audio.UnPause();
         }
 
         if (!MenuControl.isGameSoundOn)

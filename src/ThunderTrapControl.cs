@@ -38,11 +38,10 @@ public class ThunderTrapControl: MonoBehaviour
 			audio.Pause();
 		}
 		
-		// Plays the clip whenever it is not playing, so it repeats while the trap exists, unless
-		// paused or muted.
+		// Goes on with a paused clip once the game resumes; one that has ended stays ended.
 		if (!GamePause.isGamePause && !audio.isPlaying && MenuControl.isGameSoundOn) 
 		{
-			audio.Play();
+			audio.UnPause();
 		}
 
 		// Runs every frame while muted, so any play started above is stopped again.

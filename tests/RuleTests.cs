@@ -82,7 +82,7 @@ public class RuleTests : Play
     [InlineData("ThunderTrap")]
     [InlineData("Explosion")]
     [InlineData("DeadEffect")]
-    public void Pause_PausesASound_SoundOffStopsIt_AndResumeKeepsItOff(string source)
+    public void Pause_PausesASound_SoundOffStopsIt_AndResumeKeepsItOff_AndAnEndedClipStaysEnded(string source)
     {
         Begin();
         Spawn(source);
@@ -95,6 +95,14 @@ public class RuleTests : Play
         Assert.True(audio.isPlaying);
         MenuControl.isGameSoundOn = false;
         Run("click Pause", "click Resume");
+        Assert.False(audio.isPlaying);
+        MenuControl.isGameSoundOn = true;
+        GameObject next = Spawn(source);
+        Run("wait 0.1");
+        audio = next.GetComponent<AudioSource>();
+        Assert.True(audio.isPlaying);
+        audio.Stop(); // as the clip's end leaves it: not playing, not paused
+        Run("wait 0.1");
         Assert.False(audio.isPlaying);
     }
 

@@ -18,31 +18,42 @@ namespace UnityEngine
         }
     }
 
-    /// <summary>No device: playing only sets isPlaying.</summary>
+    /// <summary>No device: playing only sets isPlaying, and a clip never ends by itself.</summary>
     public class AudioSource : Component
     {
         public AudioClip clip;
         public bool loop;
         public bool isPlaying { get; private set; }
+        private bool isPaused;
 
         public void Play()
         {
             isPlaying = true;
+            isPaused = false;
         }
 
         public void PlayDelayed(float delay)
         {
-            isPlaying = true;
+            Play();
         }
 
         public void Pause()
         {
+            isPaused |= isPlaying;
             isPlaying = false;
+        }
+
+        /// <summary>Goes on with a paused clip; a stopped one stays silent.</summary>
+        public void UnPause()
+        {
+            isPlaying |= isPaused;
+            isPaused = false;
         }
 
         public void Stop()
         {
             isPlaying = false;
+            isPaused = false;
         }
     }
 
