@@ -87,7 +87,7 @@ public class BigLaserControl : MonoBehaviour
             Destroy(col.gameObject);
             Instantiate(RIP, col.transform.position, col.transform.rotation);
             // These flags let other scripts react to the death and shake the camera.
-            GameFunction.isplayedDead = true;
+            GameFunction.isPlayerDead = true;
             ScreenShake.isshakeCamera = true;
 
         }

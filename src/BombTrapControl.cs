@@ -81,7 +81,7 @@ public class BombTrapControl : MonoBehaviour {
             Destroy(col.gameObject);
             Instantiate(RIP, col.transform.position, col.transform.rotation);
             ScreenShake.isshakeCamera = true;
-            GameFunction.isplayedDead = true;
+            GameFunction.isPlayerDead = true;
 
             Destroy(gameObject);
         }

@@ -84,7 +84,7 @@ public class BombTrapControl4 : MonoBehaviour
             Destroy(col.gameObject);
             Instantiate(RIP, col.transform.position, col.transform.rotation);
             ScreenShake.isshakeCamera = true;
-            GameFunction.isplayedDead = true;
+            GameFunction.isPlayerDead = true;
 
             Destroy(gameObject);
         }

@@ -98,7 +98,7 @@ public class CycleLaserControl : MonoBehaviour {
             // RIP.
             Destroy(col.gameObject);
             Instantiate(RIP, col.transform.position, col.transform.rotation);
-            GameFunction.isplayedDead = true;
+            GameFunction.isPlayerDead = true;
             ScreenShake.isshakeCamera = true;
 
 

@@ -33,7 +33,7 @@ public class DropDownBombControl : MonoBehaviour {
             Instantiate(RIP, col.transform.position, col.transform.rotation);
             ScreenShake.isshakeCamera = true;
             // Setting this flag is what GameEnd polls to show the game-over screen.
-            GameFunction.isplayedDead = true;
+            GameFunction.isPlayerDead = true;
             Destroy(this.gameObject);
         }
 

@@ -20,7 +20,7 @@ public class GameEnd : MonoBehaviour {
 
         // This runs every frame while the flag is set, so the ad check resets the count to avoid
         // showing the video again.
-        if (GameFunction.isplayedDead) {
+        if (GameFunction.isPlayerDead) {
             UIEnd.SetActive(true);
             UIControl.SetActive(false);
             if (GamePause.RestartClickCount > 5) {

@@ -21,7 +21,7 @@ public class GameFunction : MonoBehaviour
     /// Static like the flags below it, so Start must clear these on every load or a reloaded scene
     /// would begin already dead or already started.
     /// </summary>
-    public static bool isplayedDead;
+    public static bool isPlayerDead;
     public static bool isGameStarted;
 
     public static GameFunction Instance;
@@ -190,7 +190,7 @@ public class GameFunction : MonoBehaviour
         audio.loop = true;
         isGroundExist = true;
         ScreenShake.isshakeCamera = false;
-        isplayedDead = false;
+        isPlayerDead = false;
         isGameStarted = false;
         Instance = this;
 
@@ -290,7 +290,7 @@ public class GameFunction : MonoBehaviour
             time_missile += Time.deltaTime;
             time_DropDownBomb += Time.deltaTime;
             
-            if (isplayedDead == false && GameFunction.isGameStarted)
+            if (isPlayerDead == false && GameFunction.isGameStarted)
             {
                 // Called every frame while alive, so the banner stays hidden for the whole run.
                 AdManager.Instance.HiddenBanner();
@@ -302,7 +302,7 @@ public class GameFunction : MonoBehaviour
             // This block runs on every frame while dead, not once. After the first save, the
             // stored best equals total_time2, so the strict "<" stops further saves and the "New
             // Best" text stays as set.
-            if (isplayedDead == true)
+            if (isPlayerDead == true)
             {
                 AdManager.Instance.ShowBanner();
                 // Refreshed every frame while dead, so a continue resumes from the rounded time at
@@ -353,7 +353,7 @@ public class GameFunction : MonoBehaviour
 
                 // The colour only cycles while alive and after the timer has passed 0. After death
                 // the last colour stays.
-                if (isplayedDead == false)
+                if (isPlayerDead == false)
                 {
                     // Bands are 5 s wide. Every band whose threshold is reached writes its colour,
                     // and the last one written wins. At 17.2 s, the 5, 10 and 15 s blocks all run,
@@ -444,7 +444,7 @@ public class GameFunction : MonoBehaviour
 
             // One missile after more than 3 s. The int Random.Range excludes its max, so (1, 4)
             // yields 1–3 and MissileType4 is never picked here.
-            if (time_missile > 3F && isplayedDead == false && isGroundExist == true)
+            if (time_missile > 3F && isPlayerDead == false && isGroundExist == true)
             {
                 Vector3 pos = new Vector3(UnityEngine.Random.Range(-12f, 12f), 6F, 0);
                 RandomMissileType = UnityEngine.Random.Range(1, 4);
@@ -468,7 +468,7 @@ public class GameFunction : MonoBehaviour
             }
 
             // A separate bomb drop of MissileType4 every 2+ s, in the narrower x range [-8, 8].
-            if (time_DropDownBomb > 2F && isplayedDead == false && isGroundExist == true)
+            if (time_DropDownBomb > 2F && isPlayerDead == false && isGroundExist == true)
             {
                 Vector3 pos = new Vector3(UnityEngine.Random.Range(-8f, 8f), 6F, 0);
                 Instantiate(MissileType4, pos, Quaternion.Euler(new Vector3(0f, 0f, 0f)));
@@ -482,7 +482,7 @@ public class GameFunction : MonoBehaviour
         // the "HighScore" key.
         if (MenuControl.GameModeType == 1)
         {
-            if (isplayedDead == false && isGameStarted)
+            if (isPlayerDead == false && isGameStarted)
             {
                 AdManager.Instance.HiddenBanner();
                 total_time += Time.deltaTime;
@@ -490,7 +490,7 @@ public class GameFunction : MonoBehaviour
 
                 SurviceTime.text = total_time2.ToString();
             }
-            if (isplayedDead == true)
+            if (isPlayerDead == true)
             {
                 AdManager.Instance.ShowBanner();
                 // Same per-frame refresh as mode 2, so a continue resumes from the rounded time.
@@ -538,7 +538,7 @@ public class GameFunction : MonoBehaviour
             {
 
 
-                if (isplayedDead == false)
+                if (isPlayerDead == false)
                 {
                     time_BackgroundColor += Time.deltaTime;
 
@@ -849,7 +849,7 @@ public class GameFunction : MonoBehaviour
 
             // Mode 1 missiles: (1, 5) yields 1–4. Types 1–3 fall at a random x in [-12, 12]. Type
             // 4 falls at the player's current x.
-            if (time_missile > 3F && isplayedDead == false && isGroundExist == true)
+            if (time_missile > 3F && isPlayerDead == false && isGroundExist == true)
             {
                 Vector3 pos = new Vector3(UnityEngine.Random.Range(-12f, 12f), 6F, 0);
                 Vector3 pos2 = new Vector3(target.transform.position.x, 6F, 0);
@@ -884,7 +884,7 @@ public class GameFunction : MonoBehaviour
                 // After more than 2 s without moving, a ThunderTrap strikes at the player's x. The
                 // timer resets after each strike, so a player who stays still is hit about every 2
                 // s.
-                if (time_PlayerNoMoving > 2 && isplayedDead == false)
+                if (time_PlayerNoMoving > 2 && isPlayerDead == false)
                 {
                     Vector3 pos = new Vector3(target.transform.position.x, 0.83f, 0);
                     Instantiate(ThunderTrap, pos, Quaternion.Euler(new Vector3(0f, 0f, -90f)));

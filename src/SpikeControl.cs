@@ -24,7 +24,7 @@ public class SpikeControl : MonoBehaviour {
 			// These static flags are read by other scripts. ScreenShake clears its flag once its
 			// shake time runs out.
 			ScreenShake.isshakeCamera = true;
-			GameFunction.isplayedDead = true;
+			GameFunction.isPlayerDead = true;
 		}
 
 		if (col.tag == "MissileTrap") 

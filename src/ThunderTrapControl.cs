@@ -96,7 +96,7 @@ public class ThunderTrapControl: MonoBehaviour
 
 			Instantiate(RIP2, col.transform.position, col.transform.rotation);
 
-			GameFunction.isplayedDead = true;
+			GameFunction.isPlayerDead = true;
 			ScreenShake.isshakeCamera = true;
 
 		}
