@@ -19,7 +19,7 @@ public class BombTrapControl4 : MonoBehaviour
     public float LaserAngle;
     public float Time_Bomb;
     Rigidbody2D rb2d;
-    private Vector3 GritySpeed = Vector3.zero;
+    private Vector3 GravitySpeed = Vector3.zero;
     public GameObject GroundExplore;
     public GameObject explore;
     public GameObject dead;
@@ -46,12 +46,12 @@ public class BombTrapControl4 : MonoBehaviour
     {
         // Falling speed grows with elapsed physics time: -10 after one second with the default
         // Gravity. Added to the constant launch speed, this gives a parabola.
-        GritySpeed.y = Gravity * (dTime += Time.fixedDeltaTime);
+        GravitySpeed.y = Gravity * (dTime += Time.fixedDeltaTime);
 
         // Translate moves in local space, so the bomb's own rotation turns its path.
         transform.Translate(MoveSpeed * Time.fixedDeltaTime);
 
-        transform.Translate(GritySpeed * Time.fixedDeltaTime);
+        transform.Translate(GravitySpeed * Time.fixedDeltaTime);
     }
     void OnTriggerEnter2D(Collider2D col)
     {
