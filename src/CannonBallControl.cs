@@ -11,8 +11,6 @@ public class CannonBallControl : MonoBehaviour
 	// Update is called once per frame
 	void Update () {
 
-        Vector3 newPos = gameObject.transform.position;
-
         // The direction flips only after a limit is passed, so the object overshoots slightly. It
         // starts moving upward.
         if (transform.position.y > upLimit)
@@ -23,9 +21,7 @@ public class CannonBallControl : MonoBehaviour
         {
             direction = 1;
         }
-        // newPos now holds this frame's step, not a position.
-        newPos = Vector3.up * direction * speed * Time.deltaTime;
-        transform.Translate(newPos);
+        transform.Translate(Vector3.up * direction * speed * Time.deltaTime);
 
     }
 

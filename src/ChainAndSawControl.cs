@@ -15,8 +15,6 @@ public class ChainAndSawControl : MonoBehaviour
 	// Update is called once per frame
 	void Update () {
 
-        Vector3 newPos = gameObject.transform.position;
-
         // The limits are checked on world x, but Translate moves along local x. A rotated object
         // will not travel between them.
         if (transform.position.x > rightLimit)
@@ -27,9 +25,7 @@ public class ChainAndSawControl : MonoBehaviour
         {
             direction = 1;
         }
-        // newPos now holds this frame's step, not a position.
-        newPos = Vector3.right * direction * speed * Time.deltaTime;
-        transform.Translate(newPos);
+        transform.Translate(Vector3.right * direction * speed * Time.deltaTime);
 
     }
 
